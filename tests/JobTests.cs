@@ -113,8 +113,10 @@ public class JobTests
 		Assert.Equal(359, Yaw, 1);
 		Run("touch Began 640 150", "touch Moved 640 150", "touch Moved 670 150");
 		Assert.Equal(353, Yaw, 0);
-		Run("touch Ended 670 150");
-		Assert.True(Yaw < 352);
+		Run("touch Ended 670 150", "wait 5");
+		float before = Yaw;
+		Run("");
+		Assert.InRange(before - Yaw, 0.01, 0.5);
 		Run("click 30 30");
 		Assert.Equal("MainMenu", Scene.Screens());
 	}
@@ -143,6 +145,8 @@ public class JobTests
 		for (int i = 0; i < 15; i++) Run("touch Stationary 640 150");
 		Run("send Ba OnMouseUp");
 		Assert.Equal("Lam Alif", Latin);
+		Run("touch Began 640 150", "send Ba OnMouseUp");
+		Assert.Equal("Ba", Latin);
 	}
 
 	[Fact]

@@ -61,7 +61,6 @@ public class infoMenu : MonoBehaviour
 				// degrees.
 				jarakMove = -(TouchBegin - TouchMove);
 				TouchBegin = Input.GetTouch(0).position;
-					CylinderMenu.Rotate(0, -jarakMove.x/10, 0);
 				}
 			}
 		}

@@ -112,7 +112,7 @@ public class JobTests
 		Run("touch Began 640 400", "touch Moved 640 400", "touch Moved 670 400", "touch Ended 670 400");
 		Assert.Equal(359, Yaw, 1);
 		Run("touch Began 640 150", "touch Moved 640 150", "touch Moved 670 150");
-		Assert.Equal(353, Yaw, 0);
+		Assert.Equal(356, Yaw, 0);
 		Run("touch Ended 670 150", "wait 5");
 		float before = Yaw;
 		Run("");

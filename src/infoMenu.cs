@@ -4,7 +4,7 @@ public class infoMenu : MonoBehaviour
 {
 	public MainControl MC;
 	public Transform CylinderMenu;
-	public static float touchCount;
+	public static float touchTime;
 	private Vector2 TouchMove = Vector2.zero;
 	private Vector2 jarakMove = Vector2.zero;
 	private Vector2 TouchMove2 = Vector2.zero;
@@ -28,9 +28,9 @@ public class infoMenu : MonoBehaviour
 		{
 			Touch touch = Input.touches[0];
 			FInsideList = IsTouchInside(touch.position);
-			// Static: counts seconds of single-finger contact, shared by all instances. It resets
+			// Static: seconds of single-finger contact, shared by all instances. It resets
 			// when a touch begins inside the strip.
-			touchCount += 1 * Time.deltaTime;
+			touchTime += 1 * Time.deltaTime;
 		}
 		if (Input.touchCount == 1)
 		{
@@ -39,7 +39,7 @@ public class infoMenu : MonoBehaviour
 				if(FInsideList)
 				{
 					jarakMove = Vector2.zero;
-					touchCount = 0;
+					touchTime = 0;
 				}
 			}
 		}

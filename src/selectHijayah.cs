@@ -24,7 +24,7 @@ public class selectHijayah : MonoBehaviour {
 
 	void OnMouseUp(){
 		// Hides the first 30 children, so hijaiyahParent needs at least 30 or GetChild throws.
-		if(infoMenu.touchCount<.2f){
+		if(infoMenu.touchTime<.2f){
 			effect = Instantiate(createThis,parentPos.transform.position ,parentPos.transform.rotation) as GameObject;
 			for(int i=0;i<30;i++){
 				hijaiyahParent.GetChild(i).gameObject.SetActive(false);

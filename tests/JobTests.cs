@@ -15,7 +15,7 @@ public class JobTests
 	public JobTests()
 	{
 		Console.SetOut(output);
-		infoMenu.touchCount = 0;
+		infoMenu.touchTime = 0;
 		Scene.Build();
 		Run("");
 	}

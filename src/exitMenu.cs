@@ -31,7 +31,7 @@ public class exitMenu : MonoBehaviour {
 		}
 		if(openExitMenu){
 			if(countExit<1f){
-				countExit+=1*Time.deltaTime*1;
+				countExit+=Time.deltaTime;
 				print(countExit);
 			}
 			// This oversized invisible button covers the screen, so any tap closes the prompt.

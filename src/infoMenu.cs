@@ -30,7 +30,7 @@ public class infoMenu : MonoBehaviour
 			FInsideList = IsTouchInside(touch.position);
 			// Static: seconds of single-finger contact, shared by all instances. It resets
 			// when a touch begins inside the strip.
-			touchTime += 1 * Time.deltaTime;
+			touchTime += Time.deltaTime;
 		}
 		if (Input.touchCount == 1)
 		{

@@ -33,7 +33,7 @@ public class ARMenu : MonoBehaviour
 				MC.hijaiyahActive = false;
 				for (int i = 0; i < MC.markerParent.Length; i++)
 				{
-					MC.markerParent[i].gameObject.GetComponent<DefaultTrackableEventHandler>().changeAnimal();
+					MC.markerParent[i].GetComponent<DefaultTrackableEventHandler>().changeAnimal();
 				}
 			}
 			else
@@ -41,20 +41,20 @@ public class ARMenu : MonoBehaviour
 				MC.hijaiyahActive = true;
 				for (int i = 0; i < MC.markerParent.Length; i++)
 				{
-					MC.markerParent[i].gameObject.GetComponent<DefaultTrackableEventHandler>().changeHijaiyah();
+					MC.markerParent[i].GetComponent<DefaultTrackableEventHandler>().changeHijaiyah();
 				}
 			}
 		}
 
 		// Invisible, wider hit area over the mode icon; sizes scale with Screen.height.
-		if (GUI.Button(new Rect(Screen.height * 0.15f, Screen.height * 0f, Screen.height * 0.15f, Screen.height * 0.2f), string.Empty, GUIStyle.none))
+		if (GUI.Button(new Rect(Screen.height * 0.15f, 0, Screen.height * 0.15f, Screen.height * 0.2f), string.Empty, GUIStyle.none))
 		{
 			if (MC.hijaiyahActive)
 			{
 				MC.hijaiyahActive = false;
 				for (int i = 0; i < MC.markerParent.Length; i++)
 				{
-					MC.markerParent[i].gameObject.GetComponent<DefaultTrackableEventHandler>().changeAnimal();
+					MC.markerParent[i].GetComponent<DefaultTrackableEventHandler>().changeAnimal();
 				}
 			}
 			else
@@ -62,7 +62,7 @@ public class ARMenu : MonoBehaviour
 				MC.hijaiyahActive = true;
 				for (int i = 0; i < MC.markerParent.Length; i++)
 				{
-					MC.markerParent[i].gameObject.GetComponent<DefaultTrackableEventHandler>().changeHijaiyah();
+					MC.markerParent[i].GetComponent<DefaultTrackableEventHandler>().changeHijaiyah();
 				}
 			}
 		}

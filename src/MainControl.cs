@@ -60,15 +60,15 @@ public class MainControl : MonoBehaviour {
 
 			if(hijaiyahActive){
 				hijaiyahActive = false;
-				for(int i=0;i<(markerParent.Length);i++)
+				for(int i=0;i<markerParent.Length;i++)
 				{
-					markerParent[i].gameObject.GetComponent<Vuforia.DefaultTrackableEventHandler>().changeAnimal();
+					markerParent[i].GetComponent<Vuforia.DefaultTrackableEventHandler>().changeAnimal();
 				}
 			}else{
 				hijaiyahActive = true;
-				for(int i=0;i<(markerParent.Length);i++)
+				for(int i=0;i<markerParent.Length;i++)
 				{
-					markerParent[i].gameObject.GetComponent<Vuforia.DefaultTrackableEventHandler>().changeHijaiyah();
+					markerParent[i].GetComponent<Vuforia.DefaultTrackableEventHandler>().changeHijaiyah();
 				}
 			}
 		}

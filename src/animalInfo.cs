@@ -15,6 +15,6 @@ public class animalInfo : MonoBehaviour
 	private void Update()
 	{
 		// Aligns with the camera's facing and up, keeping content upright toward the lens.
-		_transform.LookAt(_transform.position + arCamera.transform.rotation * Vector3.back, arCamera.transform.rotation * Vector3.up);
+		_transform.LookAt(_transform.position + arCamera.rotation * Vector3.back, arCamera.rotation * Vector3.up);
 	}
 }

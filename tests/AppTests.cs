@@ -7,12 +7,12 @@ using Xunit;
 // The engine stand-in's state is static.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// One test a job of ../shared/JOBS.md, through the start program's scene and commands.
-public class JobTests
+// The app's screens, tried through the start program's scene and commands.
+public class AppTests
 {
 	readonly StringWriter output = new StringWriter();
 
-	public JobTests()
+	public AppTests()
 	{
 		Console.SetOut(output);
 		infoMenu.touchTime = 0;

@@ -236,7 +236,6 @@ namespace UnityEngine
 			Player.objects.Add(this);
 		}
 
-		public GameObject gameObject => this;
 		public AudioSource audio => GetComponent<AudioSource>();
 		public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 		public void SetActive(bool value) { activeSelf = value; }
